@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Focus_Set : MonoBehaviour {
+    public static int stage = 0;
+    public int setStage;
+
+    // Use this for initialization
+    void Start() { }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Copied before the key check, so a change reaches stage the next frame, and held keys
+        // step every frame.
+        stage = setStage;
+
+        if (Input.GetKey(KeyCode.RightArrow)) {
+           setStage ++;
+        } else if (Input.GetKey(KeyCode.LeftArrow)) {
+           setStage --;
+        }
+    }
+}
