@@ -10,6 +10,6 @@ public class ChangeCam : MonoBehaviour {
         else if (camNum == 6) camNum = 1;
 
         string camPos = "CamPos" + camNum;
-        Camera.current.transform.position = GameObject.Find(camPos).transform.position;
+        Camera.main.transform.position = GameObject.Find(camPos).transform.position;
     }
 }

@@ -10,13 +10,12 @@ public class Focus_Set : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Copied before the key check, so a change reaches stage the next frame, and held keys
-        // step every frame.
+        // Copied before the key check, so a change reaches stage the next frame; a press steps once.
         stage = setStage;
 
-        if (Input.GetKey(KeyCode.RightArrow)) {
+        if (Input.GetKeyDown(KeyCode.RightArrow)) {
            setStage ++;
-        } else if (Input.GetKey(KeyCode.LeftArrow)) {
+        } else if (Input.GetKeyDown(KeyCode.LeftArrow)) {
            setStage --;
         }
     }

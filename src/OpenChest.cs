@@ -121,6 +121,7 @@ public class OpenChest : MonoBehaviour, IEventSystemHandler, IPointerEnterHandle
                 Player.CharacterAnim.SetBool("Walking", false);
                 Player.CharacterAnim.SetTrigger("Dig");
                 CurrentChests = Chests.Three;
+                chest3.SetActive(true);
                 Destroy(chest1.GetComponent<BoxCollider>());
                 MapSprite.Map.sprite = chest1.transform.GetChild(1).GetChild(2).GetComponent<SpriteRenderer>().sprite;
                 source1.PlayOneShot(_AC);
@@ -130,6 +131,7 @@ public class OpenChest : MonoBehaviour, IEventSystemHandler, IPointerEnterHandle
                 Player.CharacterAnim.SetBool("Walking", false);
                 Player.CharacterAnim.SetTrigger("Dig");
                 CurrentChests = Chests.One;
+                chest1.SetActive(true);
                 Destroy(chest2.GetComponent<BoxCollider>());
                 MapSprite.Map.sprite = chest2.transform.GetChild(1).GetChild(2).GetComponent<SpriteRenderer>().sprite;
                 source2.PlayOneShot(_AC);
@@ -151,6 +153,7 @@ public class OpenChest : MonoBehaviour, IEventSystemHandler, IPointerEnterHandle
                 Player.CharacterAnim.SetBool("Walking", false);
                 Player.CharacterAnim.SetTrigger("Dig");
                 CurrentChests = Chests.Two;
+                chest2.SetActive(true);
                 // Adds the tutorial waypoint to the shared waypoint list once the first chest is
                 // dug.
                 global::Waypoints.StaticWaypointGameObjects.Add(waypointTut);
