@@ -30,10 +30,11 @@ public class HuntScene {
 
         WaypointTut = Waypoint("Waypoint Tutorial", new Vector3(0, 0, 4));
         WaypointParent = Make("Waypoints", new Vector3());
-        for (int i = 1; i <= 3; i++)
+        Vector3[] spots = { new Vector3(6, 0, 8), new Vector3(0, 0, 12), new Vector3(-6, 0, 8) };
+        for (int i = 0; i < spots.Length; i++)
         {
-            Waypoints.Add(Waypoint("Waypoint " + i, new Vector3(i == 2 ? 0 : 12 - 6 * i, 0, i == 2 ? 12 : 8)));
-            Waypoints[i - 1].transform.parent = WaypointParent.transform;
+            Waypoints.Add(Waypoint("Waypoint " + (i + 1), spots[i]));
+            Waypoints[i].transform.parent = WaypointParent.transform;
         }
         WaypointParent.AddComponent<global::Waypoints>().WaypointGameObjects = new List<GameObject>(Waypoints);
         WaypointExit = Waypoint("Waypoint Exit", new Vector3(-6, 0, 2));

@@ -9,10 +9,12 @@ Host.Frame();
 Report("The hunt starts");
 
 Walk(scene.WaypointTut);
-foreach (Chests chest in new[] { Chests.Four, Chests.Two, Chests.One, Chests.Three })
+Chests[] digOrder = { Chests.Four, Chests.Two, Chests.One, Chests.Three };
+for (int i = 0; i < digOrder.Length; i++)
 {
-    if (chest != Chests.Four)
-        Walk(scene.Waypoints[chest == Chests.Two ? 0 : chest == Chests.One ? 1 : 2]);
+    Chests chest = digOrder[i];
+    if (i > 0)
+        Walk(scene.Waypoints[i - 1]);
     scene.Gaze.Point(scene.Chests[chest]);
     Host.RunUntil(() => OpenChest.CurrentChests != chest);
     scene.Gaze.Point(null);
