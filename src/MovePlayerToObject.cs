@@ -26,7 +26,7 @@ public class MovePlayerToObject : MonoBehaviour, IEventSystemHandler, IPointerEn
         if (Player.Moving)
         {
             // While the player moves, an empty mesh hides the teleport field.
-            GetComponent<MeshFilter>().mesh = new Mesh() { };
+            GetComponent<MeshFilter>().mesh = new Mesh();
         }
         else
         {

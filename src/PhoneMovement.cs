@@ -43,7 +43,6 @@ public class PhoneMovement : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		Vector3 forward = transform.TransformDirection (Vector3.forward * 10);
 		Debug.DrawRay(weldingTip.position,Vector3.forward,Color.red);
 
 		// Welds spawn only while the screen is touched and the last ray hit found a surface tagged
