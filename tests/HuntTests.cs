@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The treasure hunt (jobs 1 to 4), on the scene that the example builds.</summary>
+/// <summary>The treasure hunt, on the scene that the example builds.</summary>
 public class HuntTests : SceneTest
 {
     static HuntScene Begin()

@@ -5,8 +5,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5 to 25: each script on the few objects it needs, as a scene holds them.</summary>
-public class JobTests : SceneTest
+/// <summary>The scripts beside the hunt: each on the few objects it needs, as a scene holds them.</summary>
+public class ScriptTests : SceneTest
 {
     static void Near(Vector3 expected, Vector3 actual)
     {
