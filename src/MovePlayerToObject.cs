@@ -10,6 +10,7 @@ public class MovePlayerToObject : MonoBehaviour, IEventSystemHandler, IPointerEn
     static IEnumerator routine;
 
     Mesh capsule;
+    Mesh empty;
 
     // Use this for initialization
     void Start () 
@@ -18,6 +19,7 @@ public class MovePlayerToObject : MonoBehaviour, IEventSystemHandler, IPointerEn
 
         // The original mesh is kept so it can be restored after moving.
         capsule = GetComponent<MeshFilter>().mesh; //dynamically grab the mesh of the teleport field; used later to disable while we are moving
+        empty = new Mesh();
     }
 	
 	// Update is called once per frame
@@ -26,7 +28,7 @@ public class MovePlayerToObject : MonoBehaviour, IEventSystemHandler, IPointerEn
         if (Player.Moving)
         {
             // While the player moves, an empty mesh hides the teleport field.
-            GetComponent<MeshFilter>().mesh = new Mesh();
+            GetComponent<MeshFilter>().mesh = empty;
         }
         else
         {

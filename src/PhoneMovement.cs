@@ -45,8 +45,8 @@ public class PhoneMovement : MonoBehaviour {
 	void Update () {
 		Debug.DrawRay(weldingTip.position,Vector3.forward,Color.red);
 
-		// Welds spawn only while the screen is touched and the last ray hit found a surface tagged
-		// canWeldTo.
+		// Welds spawn only while welding, the screen is touched and the ray from the tip hits a
+		// surface tagged canWeldTo.
 		if (Input.touchCount > 0 && clearToInstantiate){
 			instanceTimer += Time.deltaTime;
 			if (instanceTimer > newInstanceEvery){
@@ -65,8 +65,7 @@ public class PhoneMovement : MonoBehaviour {
 
 		if (startedWelding){
 			weldingStatus = "Stop Welding";
-			// When the ray hits nothing, the colour and the spawn permission keep their previous
-			// values.
+			// When the ray hits nothing, the colour keeps its previous value and no welds spawn.
 			if (Physics.Raycast(weldingTip.position, Vector3.forward, out hit)){
 				if (hit.collider.tag == "canWeldTo" || hit.collider.gameObject.tag == "canWeldTo")
 				{
@@ -79,10 +78,12 @@ public class PhoneMovement : MonoBehaviour {
 					clearToInstantiate = false;
 				}
 			}
+			else clearToInstantiate = false;
 			isWeldingNotification.GetComponent<Renderer>().material.color = Color.green;
 
 		} else if (!startedWelding){
 			weldingStatus = "Start Welding";
+			clearToInstantiate = false;
 			isWeldingNotification.GetComponent<Renderer>().material.color = Color.red;
 		}
 

@@ -27,7 +27,10 @@ public class HuntTests : SceneTest
         Assert.True(Host.RunUntil(() => Player.Moving, 40));
         Host.Frame();
         Assert.True(Player.CharacterAnim.GetBool("Walking"));
-        Assert.NotEqual("Capsule", tut.GetComponent<MeshFilter>().mesh.name);
+        Mesh hidden = tut.GetComponent<MeshFilter>().mesh;
+        Assert.NotEqual("Capsule", hidden.name);
+        Host.Frame();
+        Assert.Same(hidden, tut.GetComponent<MeshFilter>().mesh);
         Assert.Equal(0, icon.fillAmount);
 
         Assert.True(Host.RunUntil(() => !Player.Moving, 200));

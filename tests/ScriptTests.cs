@@ -318,6 +318,9 @@ public class ScriptTests : SceneTest
         Host.Run(2);
         Assert.Contains("Start Welding", GUI.shown);
         Assert.Equal(Color.red, phone.isWeldingNotification.GetComponent<Renderer>().material.color);
+        phone.weldingMaterial.name = "Weld after stop";
+        Host.Run(30);
+        Assert.Null(GameObject.Find("Weld after stop(Clone)"));
     }
 
     [Fact]
